@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class mainaudioman : MonoBehaviour
+{
+	private string x;
+
+	/// <summary>
+	/// Keeps the music object across scenes and restarts playback only when the new scene's clip
+	/// has a different name, so shared music never restarts.
+	/// </summary>
+	private void OnLevelWasLoaded()
+	{
+		// The credits scene destroys this player.
+		if (SceneManager.GetActiveScene().name == "theend")
+		{
+			Object.Destroy(base.gameObject, 0f);
+		}
+		if ((bool)Camera.main.GetComponent<sceneaudios>())
+		{
+			if ((bool)base.gameObject.GetComponent<AudioSource>().clip)
+			{
+				x = base.gameObject.GetComponent<AudioSource>().clip.name;
+			}
+			base.gameObject.GetComponent<AudioSource>().clip = Camera.main.GetComponent<sceneaudios>().main;
+		}
+		if ((bool)base.gameObject.GetComponent<AudioSource>().clip && x != base.gameObject.GetComponent<AudioSource>().clip.name)
+		{
+			base.gameObject.GetComponent<AudioSource>().Play();
+		}
+	}
+
+	private void Update()
+	{
+	}
+}
