@@ -61,9 +61,7 @@ public class imidiatespeaker : MonoBehaviour
     {
         if (GameObject.Find("dialogbox").GetComponent<dialogs>().ishide)
         {
-            // A missing stage key reads as an empty string and is treated like stage "1". Every
-            // branch requires dialog1 to be non-empty, so with an empty dialog1 no stage shows
-            // anything, whatever the stage arrays hold.
+            // A missing stage key reads as an empty string and is treated like stage "1".
             if (PlayerPrefs.GetString(gameObject.name + "dialognum") == "1" && dialog1.Length!=0 || PlayerPrefs.GetString(gameObject.name + "dialognum") == string.Empty&&dialog1.Length!=0)
             {
                 dialogbox.GetComponent<dialogs>().dialog1 = dialog1;
@@ -95,7 +93,7 @@ public class imidiatespeaker : MonoBehaviour
 
                 }
             }
-			else if (PlayerPrefs.GetString(gameObject.name + "dialognum") == "2"&&dialog1.Length!=0)
+			else if (PlayerPrefs.GetString(gameObject.name + "dialognum") == "2"&&dialog2.Length!=0)
             {
 				// The box always receives the array through its dialog1 field, whatever stage is
 				// chosen.
@@ -126,7 +124,7 @@ public class imidiatespeaker : MonoBehaviour
 
                 }
 			} 
-			else if (PlayerPrefs.GetString(gameObject.name + "dialognum") == "3"&&dialog1.Length!=0)
+			else if (PlayerPrefs.GetString(gameObject.name + "dialognum") == "3"&&dialog3.Length!=0)
             {
 				dialogbox.GetComponent<dialogs>().dialog1 = dialog3;
 				if (voidname3!=string.Empty)
@@ -155,7 +153,7 @@ public class imidiatespeaker : MonoBehaviour
 
                 }
             } 
-			else if (PlayerPrefs.GetString(gameObject.name + "dialognum") == "4"&&dialog1.Length!=0)
+			else if (PlayerPrefs.GetString(gameObject.name + "dialognum") == "4"&&dialog4.Length!=0)
             {
 				dialogbox.GetComponent<dialogs>().dialog1 = dialog4;
 				if (voidname4!=string.Empty)
@@ -184,7 +182,7 @@ public class imidiatespeaker : MonoBehaviour
 
                 }
             } 
-			else if (PlayerPrefs.GetString(gameObject.name + "dialognum") == "5"&&dialog1.Length!=0)
+			else if (PlayerPrefs.GetString(gameObject.name + "dialognum") == "5"&&dialog5.Length!=0)
             {
 				dialogbox.GetComponent<dialogs>().dialog1 = dialog5;
 				if (voidname5!=string.Empty)

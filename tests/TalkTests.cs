@@ -50,6 +50,15 @@ public class TalkTests : Play
 	}
 
 	[Fact]
+	public void ImmediateSpeakerWithEmptyFirstStageShowsItsSecond()
+	{
+		PlayerPrefs.SetString("radiodialognum", "2");
+		Do("load room1", "click radio");
+		Assert.Equal("you_radio_news", Bubble);
+		Assert.Equal("true", Pref("treasureshow"));
+	}
+
+	[Fact]
 	public void ShowDialogActionMakesTheSpeakerTalkAtOnce()
 	{
 		Do("load room1", "click coin");
