@@ -41,16 +41,11 @@ public class ItemTests : Play
 	[Fact]
 	public void ImmediatePickTakesAtOnceAndGoesASecondLater()
 	{
-		Do("load room1");
-		Host.Click(Find("coin"));
-		for (int i = 0; i < 10; i++)
-		{
-			Host.Frame();
-		}
+		Do("load room1", "click coin");
 		Assert.Equal("coin", Slot(0));
 		Assert.Equal(1, PlayerPrefs.GetInt("pickedupcoin"));
 		Assert.NotNull(Find("coin"));
-		Do("wait 1");
+		Do("wait 0.1");
 		Assert.Null(Find("coin"));
 		Do("load room1");
 		Assert.Null(Find("coin"));

@@ -74,7 +74,7 @@ namespace UnityEngine
 
 		public Transform transform => (Transform)components[0];
 
-		public bool activeSelf { get; internal set; } = true;
+		internal bool activeSelf = true;
 
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
