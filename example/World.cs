@@ -128,7 +128,7 @@ public class World
 				output.WriteLine(s.Key.what == "" ? (known ? $"{value} {s.Key.obj.name}" : $"made {s.Key.obj.name}{shows}") : $"{s.Key.obj.name} {s.Key.what}: {value}");
 			}
 		}
-		foreach ((GameObject obj, string what) gone in seen.Keys.Where(k => k.Item2 == "" && !now.ContainsKey(k) && !newScene && !seen.ContainsKey((k.Item1.transform.parent?.gameObject, ""))))
+		foreach ((GameObject obj, string what) gone in seen.Keys.Where(k => k.Item2 == "" && !now.ContainsKey(k) && !newScene && !(k.Item1.transform.parent is Transform p && !now.ContainsKey((p.gameObject, "")))))
 		{
 			output.WriteLine($"destroyed {gone.obj.name}");
 		}
