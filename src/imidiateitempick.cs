@@ -41,15 +41,15 @@ public class imidiateitempick : MonoBehaviour
     {
         if (!empty&&x)
         {
-            x = false;
             // Only eight slots are scanned; if none shows the blank sprite, nothing is picked,
-            // saved or destroyed, and x stays false, so later clicks do nothing.
+            // saved or destroyed, and x stays true, so a later click tries again.
             for (int i = 0; i < 8; i++)
             {
 
 
                 if (tm.GetComponent<toolsmanager>().toolsplaces[i].GetComponent<SpriteRenderer>().sprite.name == "ui_tools_blank 1")
                 {
+                    x = false;
                     tm.GetComponent<toolsmanager>().toolsplaces[i].GetComponent<SpriteRenderer>().sprite = tm.GetComponent<toolsmanager>().toolsprites[toolid];
                     // The flag is keyed by object name, so two objects sharing a name share one
                     // pickup record.

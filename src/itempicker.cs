@@ -52,7 +52,6 @@ public class itempicker : MonoBehaviour
 		}
 		if (!player.GetComponent<moving>().IsWalk && x && !player.GetComponent<moving>().stop && !empty && y)
 		{
-			y = false;
 			player.GetComponent<Animator>().SetBool("catch", true);
 			// Puts the tool into the first of the eight toolbar slots showing the blank sprite;
 			// with all slots full nothing is picked up.
@@ -60,6 +59,7 @@ public class itempicker : MonoBehaviour
 			{
 				if (tm.GetComponent<toolsmanager>().toolsplaces[i].GetComponent<SpriteRenderer>().sprite.name == "ui_tools_blank 1")
 				{
+					y = false;
 					tm.GetComponent<toolsmanager>().toolsplaces[i].GetComponent<SpriteRenderer>().sprite = tm.GetComponent<toolsmanager>().toolsprites[toolid];
 					PlayerPrefs.SetInt("pickedup" + base.gameObject.name, 1);
 					GameObject.Find("tools").GetComponent<toolsmanager>().save(true);

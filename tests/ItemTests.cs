@@ -26,16 +26,22 @@ public class ItemTests : Play
 		Assert.NotNull(Find("emptybox"));
 	}
 
-	[Fact]
-	public void NinthItemFindsNoSlot()
+	[Theory]
+	[InlineData("key")]
+	[InlineData("coin")]
+	public void NinthItemFindsNoSlotUntilOneIsFreed(string item)
 	{
-		for (int i = 0; i < 8; i++)
+		PlayerPrefs.SetString("toolplace0", "key");
+		for (int i = 1; i < 8; i++)
 		{
 			PlayerPrefs.SetString("toolplace" + i, "letter");
 		}
-		Do("load room1", "click key", "wait 1");
-		Assert.NotNull(Find("key"));
-		Assert.Equal(0, PlayerPrefs.GetInt("pickedupkey"));
+		Do("load room1", "click " + item, "wait 1");
+		Assert.NotNull(Find(item));
+		Assert.Equal(0, PlayerPrefs.GetInt("pickedup" + item));
+		Do("click bag", "click slot0", "click chest", "wait 3", "click 640 300", "click background", "click " + item, "wait 2");
+		Assert.Equal(item, Slot(0));
+		Assert.Equal(1, PlayerPrefs.GetInt("pickedup" + item));
 	}
 
 	[Fact]
