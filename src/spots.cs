@@ -202,6 +202,7 @@ if (!player.GetComponent<moving>().IsWalk && (x) && (!player.GetComponent<moving
             // actions run.
             if (!player.GetComponent<moving>().IsWalk && x && (!player.GetComponent<moving>().stop) && ((forbide) || (forbide2) || (forbide3) || (forbide4) || (forbide5)))
             {
+            x = false;
             // forbiddialogid must be a valid index into maindialogs.
             GameObject.Find("dialogbox").GetComponent<Image>().sprite = GameObject.Find("dialogbox").GetComponent<dialogs>().maindialogs[forbiddialogid];
                 if (doeronforbide)
@@ -230,6 +231,7 @@ if (!player.GetComponent<moving>().IsWalk && (x) && (!player.GetComponent<moving
             }
             else if (!player.GetComponent<moving>().IsWalk && (x) && (!player.GetComponent<moving>().stop) && ((locked) || (locked2) || (locked3) || (locked4) || (locked5)))
             {
+                x = false;
                 GameObject.Find("dialogbox").GetComponent<Image>().sprite = GameObject.Find("dialogbox").GetComponent<dialogs>().maindialogs[lockeddialogid];
                 if (doeronlock)
                 {

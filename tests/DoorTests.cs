@@ -22,6 +22,10 @@ public class DoorTests : Play
 		Assert.DoesNotContain("scene", Do("click door2", "wait 2"));
 		Assert.Equal("dialog_forbidden", Bubble);
 		Assert.Equal("true", Pref("door2forbid"));
+		// A story action opens the door while the dialog still shows: the forbid actions ran once.
+		PlayerPrefs.SetString("door2forbid", "false");
+		Do("wait 1");
+		Assert.Equal("false", Pref("door2forbid"));
 	}
 
 	[Fact]
