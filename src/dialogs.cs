@@ -29,6 +29,7 @@ public class dialogs : MonoBehaviour {
 			me = false;
 		you = false;
 		} else {
+			CancelInvoke ("hiden");
 			ishide = false;
 		}
 		// With no conversation queued, a click on any main bubble resets it to empty.

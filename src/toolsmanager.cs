@@ -50,6 +50,7 @@ public class toolsmanager : MonoBehaviour
         if (SceneManager.GetActiveScene().name == "menu")//bacause we are persisid obj
         {
             Destroy(canvas, 0);
+            Destroy(eventsystem, 0);
             Destroy(GameObject.Find("am"));
             Destroy(gameObject, 0);
         }
