@@ -14,8 +14,8 @@ public class crosers : MonoBehaviour {
 		if (GameObject.Find ("dialogbox").GetComponent<dialogs> ().ishide == true && PlayerPrefs.GetString ("itemusing") == string.Empty) {
 			// The +10 on z pulls the point off the camera plane so the effect is drawn in front of
 			// the camera.
-			GameObject a = Instantiate (croser [i], Camera.main.ScreenToWorldPoint (Input.mousePosition) + new Vector3 (0, 0, 10), Quaternion.identity) as GameObject;
-			Destroy (a, a.GetComponent<Animation> ().clip.averageDuration);
+			GameObject effect = Instantiate (croser [i], Camera.main.ScreenToWorldPoint (Input.mousePosition) + new Vector3 (0, 0, 10), Quaternion.identity) as GameObject;
+			Destroy (effect, effect.GetComponent<Animation> ().clip.averageDuration);
 		} else 
 		if (GameObject.Find ("dialogbox").GetComponent<dialogs> ().ishide == true && PlayerPrefs.GetString ("itemusing") != string.Empty) 
 			{
@@ -23,12 +23,12 @@ public class crosers : MonoBehaviour {
 			// nothing spawns and "itemusing" stays set.
 			for (int i2=0; i2 < gameObject.GetComponent<toolsmanager>().toolsprites.Length; i2++) {
 				if (gameObject.GetComponent<toolsmanager>().toolsprites [i2].name == PlayerPrefs.GetString ("itemusing")) {
-					GameObject a = Instantiate (croser [5], Camera.main.ScreenToWorldPoint (Input.mousePosition) + new Vector3 (0, 0, 10), Quaternion.identity) as GameObject;
-					a.GetComponent<SpriteRenderer> ().sprite = gameObject.GetComponent<toolsmanager>().toolsprites [i2];
+					GameObject effect = Instantiate (croser [5], Camera.main.ScreenToWorldPoint (Input.mousePosition) + new Vector3 (0, 0, 10), Quaternion.identity) as GameObject;
+					effect.GetComponent<SpriteRenderer> ().sprite = gameObject.GetComponent<toolsmanager>().toolsprites [i2];
 					// The held item is cleared a few frames later, not at once, so other click
 					// handlers this frame still see it.
 					Invoke ("removetool", Time.deltaTime * 5);
-					Destroy (a, a.GetComponent<Animation> ().clip.averageDuration);
+					Destroy (effect, effect.GetComponent<Animation> ().clip.averageDuration);
 					break;
 				}
 			}

@@ -32,8 +32,8 @@ public class fekringroom : MonoBehaviour {
 		hide [3] = GameObject.Find ("option");
 		hide [4] = GameObject.Find ("save");
 		hide [5] = GameObject.Find ("dialogbox");
-		foreach (GameObject i in hide) {
-			i.SetActive (false);
+		foreach (GameObject tobehidden in hide) {
+			tobehidden.SetActive (false);
 		}
 	}
 	
@@ -45,10 +45,10 @@ public class fekringroom : MonoBehaviour {
 	{
 		// Shows the loading image fully opaque during the load. Colour values above 1 saturate.
 		GameObject.Find ("loading").GetComponent<Image>().color=new Color(255,255,255,255);
-		foreach (GameObject i in hide) {
+		foreach (GameObject tobehidden in hide) {
 			// The interface is reactivated before the load so the next scene finds it active,
 			// because SetActive(false) carries over.
-			i.SetActive (true);
+			tobehidden.SetActive (true);
 		}
 		SceneManager.LoadScene(nextscene, LoadSceneMode.Single);
 	}

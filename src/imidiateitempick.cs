@@ -12,7 +12,7 @@ public class imidiateitempick : MonoBehaviour
     /// Cleared on the first successful pick so repeated clicks during the one-second destroy delay
     /// cannot fill a second slot.
     /// </summary>
-    bool x;
+    bool canpick;
     public string dovoidname1;
     public string dovoidname2;
     public string dovoidname3;
@@ -22,7 +22,7 @@ public class imidiateitempick : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        x = true;
+        canpick = true;
         tm = GameObject.Find("tools");
         // A saved pickup flag of 1 removes the object on every later scene load.
         if (PlayerPrefs.GetInt("pickedup" + gameObject.name) == 1)
@@ -39,17 +39,17 @@ public class imidiateitempick : MonoBehaviour
     }
     void Onmouse()
     {
-        if (!empty&&x)
+        if (!empty&&canpick)
         {
             // Only eight slots are scanned; if none shows the blank sprite, nothing is picked,
-            // saved or destroyed, and x stays true, so a later click tries again.
+            // saved or destroyed, and canpick stays true, so a later click tries again.
             for (int i = 0; i < 8; i++)
             {
 
 
                 if (tm.GetComponent<toolsmanager>().toolsplaces[i].GetComponent<SpriteRenderer>().sprite.name == "ui_tools_blank 1")
                 {
-                    x = false;
+                    canpick = false;
                     tm.GetComponent<toolsmanager>().toolsplaces[i].GetComponent<SpriteRenderer>().sprite = tm.GetComponent<toolsmanager>().toolsprites[toolid];
                     // The flag is keyed by object name, so two objects sharing a name share one
                     // pickup record.

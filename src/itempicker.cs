@@ -10,16 +10,17 @@ public class itempicker : MonoBehaviour
 
 	private GameObject tm;
 
-	private bool x;
+	private bool clicked;
 
-	private bool y;
+	private bool canpick;
 
 	/// <summary>
-	/// y allows only one pickup per instance; x marks that this object was the last thing clicked.
+	/// canpick allows only one pickup per instance; clicked marks that this object was the last
+	/// thing clicked.
 	/// </summary>
 	private void Start()
 	{
-		y = true;
+		canpick = true;
 		player = GameObject.Find("player");
 		tm = GameObject.Find("tools");
 		// Items already picked up are removed on load, keyed by object name, so names must be
@@ -36,7 +37,7 @@ public class itempicker : MonoBehaviour
 		{
 			if (PlayerPrefs.GetString("itemusing") == string.Empty && GameObject.Find("dialogbox").GetComponent<dialogs>().ishide)
 			{
-				// Arms the pickup two frames later, after the same click has cleared x in Update.
+				// Arms the pickup two frames later, after the same click has cleared clicked in Update.
 				Invoke("Onmouse", Time.deltaTime * 2f);
 			}
 			tm.GetComponent<crosers>().c1(3);
@@ -48,9 +49,9 @@ public class itempicker : MonoBehaviour
 		// Any later click cancels a pending pickup before the player arrives.
 		if (Input.GetMouseButtonDown(0))
 		{
-			x = false;
+			clicked = false;
 		}
-		if (!player.GetComponent<moving>().IsWalk && x && !player.GetComponent<moving>().stop && !empty && y)
+		if (!player.GetComponent<moving>().IsWalk && clicked && !player.GetComponent<moving>().stop && !empty && canpick)
 		{
 			player.GetComponent<Animator>().SetBool("catch", true);
 			// Puts the tool into the first of the eight toolbar slots showing the blank sprite;
@@ -59,7 +60,7 @@ public class itempicker : MonoBehaviour
 			{
 				if (tm.GetComponent<toolsmanager>().toolsplaces[i].GetComponent<SpriteRenderer>().sprite.name == "ui_tools_blank 1")
 				{
-					y = false;
+					canpick = false;
 					tm.GetComponent<toolsmanager>().toolsplaces[i].GetComponent<SpriteRenderer>().sprite = tm.GetComponent<toolsmanager>().toolsprites[toolid];
 					PlayerPrefs.SetInt("pickedup" + base.gameObject.name, 1);
 					GameObject.Find("tools").GetComponent<toolsmanager>().save(true);
@@ -68,21 +69,21 @@ public class itempicker : MonoBehaviour
 				}
 			}
 		}
-		else if (!player.GetComponent<moving>().IsWalk && x && !player.GetComponent<moving>().stop && empty)
+		else if (!player.GetComponent<moving>().IsWalk && clicked && !player.GetComponent<moving>().stop && empty)
 		{
 			// Objects marked empty show a stock dialog instead of being picked up.
 			Invoke("dialog", 0f);
 		}
 		// Once the player stops, the pending click is used up whatever happened.
-		if (!player.GetComponent<moving>().IsWalk && x && !player.GetComponent<moving>().stop)
+		if (!player.GetComponent<moving>().IsWalk && clicked && !player.GetComponent<moving>().stop)
 		{
-			x = false;
+			clicked = false;
 		}
 	}
 
 	private void Onmouse()
 	{
-		x = true;
+		clicked = true;
 	}
 
 	private void dialog()

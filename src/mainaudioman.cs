@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class mainaudioman : MonoBehaviour
 {
-	private string x;
+	private string lastclip;
 
 	/// <summary>
 	/// Keeps the music object across scenes and restarts playback only when the new scene's clip
@@ -20,11 +20,11 @@ public class mainaudioman : MonoBehaviour
 		{
 			if ((bool)base.gameObject.GetComponent<AudioSource>().clip)
 			{
-				x = base.gameObject.GetComponent<AudioSource>().clip.name;
+				lastclip = base.gameObject.GetComponent<AudioSource>().clip.name;
 			}
 			base.gameObject.GetComponent<AudioSource>().clip = Camera.main.GetComponent<sceneaudios>().main;
 		}
-		if ((bool)base.gameObject.GetComponent<AudioSource>().clip && x != base.gameObject.GetComponent<AudioSource>().clip.name)
+		if ((bool)base.gameObject.GetComponent<AudioSource>().clip && lastclip != base.gameObject.GetComponent<AudioSource>().clip.name)
 		{
 			base.gameObject.GetComponent<AudioSource>().Play();
 		}

@@ -28,7 +28,7 @@ public class moving : MonoBehaviour
 
 	private float scalex;
 
-	private float t;
+	private float lasttarget;
 
 	/// <summary>
 	/// Spawn point: matches the saved "where" against lvlname, which must be as long as pose.
@@ -54,7 +54,7 @@ public class moving : MonoBehaviour
 		}
 		IsWalk = false;
 		Target = base.gameObject.transform.position.x;
-		t = base.gameObject.transform.position.x;
+		lasttarget = base.gameObject.transform.position.x;
 		leftB = leftp.position.x;
 		rightB = rightp.position.x;
 		scalex = base.gameObject.transform.localScale.x;
@@ -149,16 +149,16 @@ public class moving : MonoBehaviour
 	/// </summary>
 	private void CamMov()
 	{
-		// t keeps the last target, so the heading check still works after arrival.
+		// lasttarget keeps the last target, so the heading check still works after arrival.
 		if (Target != base.gameObject.transform.position.x)
 		{
-			t = Target;
+			lasttarget = Target;
 		}
-		if ((Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height / 2, 0f)).x > leftB && t - base.gameObject.transform.position.x < 0f && base.gameObject.transform.position.x < Camera.main.transform.position.x) || (Camera.main.WorldToScreenPoint(base.gameObject.transform.position).x < (float)(Screen.width / 5) && Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height / 2, 0f)).x > leftB))
+		if ((Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height / 2, 0f)).x > leftB && lasttarget - base.gameObject.transform.position.x < 0f && base.gameObject.transform.position.x < Camera.main.transform.position.x) || (Camera.main.WorldToScreenPoint(base.gameObject.transform.position).x < (float)(Screen.width / 5) && Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height / 2, 0f)).x > leftB))
 		{
 			Camera.main.transform.Translate((new Vector3(base.gameObject.transform.position.x, Camera.main.transform.position.y, -10f) - Camera.main.transform.position) * 0.01f * camspeed);
 		}
-		if ((Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0f)).x < rightB && t - base.gameObject.transform.position.x > 0f && base.gameObject.transform.position.x > Camera.main.transform.position.x) || (Camera.main.WorldToScreenPoint(base.gameObject.transform.position).x > (float)(Screen.width / 5 * 4) && Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0f)).x < rightB))
+		if ((Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0f)).x < rightB && lasttarget - base.gameObject.transform.position.x > 0f && base.gameObject.transform.position.x > Camera.main.transform.position.x) || (Camera.main.WorldToScreenPoint(base.gameObject.transform.position).x > (float)(Screen.width / 5 * 4) && Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0f)).x < rightB))
 		{
 			Camera.main.transform.Translate((new Vector3(base.gameObject.transform.position.x, Camera.main.transform.position.y, -10f) - Camera.main.transform.position) * 0.01f * camspeed);
 		}

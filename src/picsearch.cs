@@ -8,7 +8,7 @@ public class picsearch : MonoBehaviour
     /// <summary>
     /// Switches scenes only when no dialogue is showing.
     /// </summary>
-    public void loadscene(string x)
+    public void loadscene(string scenename)
     {
         if (GameObject.Find("dialogbox").GetComponent<dialogs>().ishide)
         {
@@ -17,7 +17,7 @@ public class picsearch : MonoBehaviour
             GameObject.Find("loading").GetComponent<Image>().color = new Color(255, 255, 255, 255);
             // The current camera's name is saved under "where" before leaving the scene.
             PlayerPrefs.SetString("where", Camera.main.name);
-            SceneManager.LoadScene(x);
+            SceneManager.LoadScene(scenename);
 
         }
 

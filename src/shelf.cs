@@ -4,13 +4,13 @@ using UnityEngine.UI;
 
 public class shelf : MonoBehaviour
 {
-	private bool x;
+	private bool canclick;
 
 	public GameObject[] hide;
 
 	private void Start()
 	{
-		x = true;
+		canclick = true;
 		// Needs at least six slots. These UI objects are hidden during the shelf sequence and
 		// found by name while still active.
 		hide[0] = GameObject.Find("Panel");
@@ -20,17 +20,17 @@ public class shelf : MonoBehaviour
 		hide[4] = GameObject.Find("save");
 		hide[5] = GameObject.Find("dialogbox");
 		GameObject[] array = hide;
-		foreach (GameObject gameObject in array)
+		foreach (GameObject tobehidden in array)
 		{
-			gameObject.SetActive(value: false);
+			tobehidden.SetActive(value: false);
 		}
 	}
 
 	private void OnMouseDown()
 	{
-		if (x)
+		if (canclick)
 		{
-			x = false;
+			canclick = false;
 			base.gameObject.GetComponent<Animation>().Play();
 			base.gameObject.GetComponent<AudioSource>().Play();
 			// Scene change waits for the animation length plus two seconds.
@@ -44,10 +44,10 @@ public class shelf : MonoBehaviour
 		GameObject.Find("loading").GetComponent<Image>().color = new Color(255f, 255f, 255f, 255f);
 		Handheld.PlayFullScreenMovie("deadman1.MP4", Color.black, FullScreenMovieControlMode.Hidden);
 		GameObject[] array = hide;
-		foreach (GameObject gameObject in array)
+		foreach (GameObject tobehidden in array)
 		{
 			// Reactivated before loading so that the persistent UI exists in the next scene.
-			gameObject.SetActive(value: true);
+			tobehidden.SetActive(value: true);
 		}
 		SceneManager.LoadScene("room22");
 	}

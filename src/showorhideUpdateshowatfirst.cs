@@ -4,12 +4,12 @@ public class showorhideUpdateshowatfirst : MonoBehaviour
 {
 	public string namee;
 
-	private GameObject x;
+	private GameObject target;
 
 	private void Start()
 	{
-		// Found once at Start, so the target must be active then or x stays null.
-		x = GameObject.Find(namee);
+		// Found once at Start, so the target must be active then or target stays null.
+		target = GameObject.Find(namee);
 	}
 
 	private void Update()
@@ -17,11 +17,11 @@ public class showorhideUpdateshowatfirst : MonoBehaviour
 		// Shown unless "<namee>show" is exactly "false", checked every frame.
 		if (PlayerPrefs.GetString(namee + "show") == "false")
 		{
-			x.SetActive(value: false);
+			target.SetActive(value: false);
 		}
 		if (PlayerPrefs.GetString(namee + "show") != "false")
 		{
-			x.SetActive(value: true);
+			target.SetActive(value: true);
 		}
 	}
 }

@@ -4,11 +4,11 @@ public class showorhideupdate : MonoBehaviour
 {
 	public string namee;
 
-	private GameObject x;
+	private GameObject target;
 
 	private void Start()
 	{
-		x = GameObject.Find(namee);
+		target = GameObject.Find(namee);
 	}
 
 	private void Update()
@@ -17,11 +17,11 @@ public class showorhideupdate : MonoBehaviour
 		// Start to be found.
 		if (PlayerPrefs.GetString(namee + "show") == "true")
 		{
-			x.SetActive(value: true);
+			target.SetActive(value: true);
 		}
 		if (PlayerPrefs.GetString(namee + "show") != "true")
 		{
-			x.SetActive(value: false);
+			target.SetActive(value: false);
 		}
 	}
 }

@@ -22,7 +22,7 @@ public class speaker : MonoBehaviour
 
 	private GameObject player;
 
-	private bool x;
+	private bool clicked;
 
 	public string voidname1;
 
@@ -103,11 +103,11 @@ public class speaker : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{
 			// Any new click cancels a pending talk before the player arrives.
-			x = false;
+			clicked = false;
 		}
 		// fasttalk starts the dialog at once, without a click or waiting for the player, and
 		// clears itself so it runs once.
-		if ((!player.GetComponent<moving>().IsWalk && x && !player.GetComponent<moving>().stop && GameObject.Find("dialogbox").GetComponent<dialogs>().ishide) || fasttalk)
+		if ((!player.GetComponent<moving>().IsWalk && clicked && !player.GetComponent<moving>().stop && GameObject.Find("dialogbox").GetComponent<dialogs>().ishide) || fasttalk)
 		{
 			if (fasttalk)
 			{
@@ -250,6 +250,6 @@ public class speaker : MonoBehaviour
 
 	private void Onmouse()
 	{
-		x = true;
+		clicked = true;
 	}
 }

@@ -40,7 +40,7 @@ public string forbidvoidname3;
 public string forbidvoidname4;
 public string forbidvoidname5;
 private GameObject player;
-private bool x;
+private bool clicked;
 public string Scene;
 // Use this for initialization
 void Start () {
@@ -134,8 +134,8 @@ private void OnMouseDown()
     // using an item on a door never walks through it.
     if ((PlayerPrefs.GetString("itemusing") == string.Empty) && (GameObject.Find("dialogbox").GetComponent<dialogs>().ishide))
     {
-        // The two-frame delay makes x turn true after Update has cleared it for this same mouse
-        // press.
+        // The two-frame delay makes clicked turn true after Update has cleared it for this same
+        // mouse press.
         Invoke("Onmouse", (Time.deltaTime * 2));
     }
     // A crosid of 0 falls back to cursor 1.
@@ -155,10 +155,10 @@ void Update ()
     // it.
     if (Input.GetMouseButtonDown(0))
     {
-        x = false;
+        clicked = false;
     }
 // Entry needs all ten flags clear; a single forbid or lock flag blocks it.
-if (!player.GetComponent<moving>().IsWalk && (x) && (!player.GetComponent<moving>().stop) && (!forbide) && (!locked) && (!forbide2) && (!locked2) && (!forbide3) && (!locked3) && (!forbide4) && (!locked4) && (!forbide5) && (!locked5) && (GameObject.Find("dialogbox").GetComponent<dialogs>().ishide))
+if (!player.GetComponent<moving>().IsWalk && (clicked) && (!player.GetComponent<moving>().stop) && (!forbide) && (!locked) && (!forbide2) && (!locked2) && (!forbide3) && (!locked3) && (!forbide4) && (!locked4) && (!forbide5) && (!locked5) && (GameObject.Find("dialogbox").GetComponent<dialogs>().ishide))
         {
         // "where" stores the current camera's name, and "xpose" 5555 is written for the next scene
         // to read on arrival.
@@ -200,9 +200,9 @@ if (!player.GetComponent<moving>().IsWalk && (x) && (!player.GetComponent<moving
         {
             // Forbid is checked before locked, so when both are set only the forbid dialog and its
             // actions run.
-            if (!player.GetComponent<moving>().IsWalk && x && (!player.GetComponent<moving>().stop) && ((forbide) || (forbide2) || (forbide3) || (forbide4) || (forbide5)))
+            if (!player.GetComponent<moving>().IsWalk && clicked && (!player.GetComponent<moving>().stop) && ((forbide) || (forbide2) || (forbide3) || (forbide4) || (forbide5)))
             {
-            x = false;
+            clicked = false;
             // forbiddialogid must be a valid index into maindialogs.
             GameObject.Find("dialogbox").GetComponent<Image>().sprite = GameObject.Find("dialogbox").GetComponent<dialogs>().maindialogs[forbiddialogid];
                 if (doeronforbide)
@@ -229,9 +229,9 @@ if (!player.GetComponent<moving>().IsWalk && (x) && (!player.GetComponent<moving
                     }
                 }
             }
-            else if (!player.GetComponent<moving>().IsWalk && (x) && (!player.GetComponent<moving>().stop) && ((locked) || (locked2) || (locked3) || (locked4) || (locked5)))
+            else if (!player.GetComponent<moving>().IsWalk && (clicked) && (!player.GetComponent<moving>().stop) && ((locked) || (locked2) || (locked3) || (locked4) || (locked5)))
             {
-                x = false;
+                clicked = false;
                 GameObject.Find("dialogbox").GetComponent<Image>().sprite = GameObject.Find("dialogbox").GetComponent<dialogs>().maindialogs[lockeddialogid];
                 if (doeronlock)
                 {
@@ -343,6 +343,6 @@ if (!player.GetComponent<moving>().IsWalk && (x) && (!player.GetComponent<moving
     }
     void Onmouse()
     {
-        x = true;
+        clicked = true;
     }
 }

@@ -2,10 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class thinkroombutons : MonoBehaviour {
-    private bool w;
+    private bool unsolved;
     private void Start()
     {
-        w = true;
+        unsolved = true;
     }
     /// <summary>
     /// Picture-ordering puzzle button. A name such as "1b" puts its sprite into slot 1 and records
@@ -37,20 +37,20 @@ public class thinkroombutons : MonoBehaviour {
             GameObject.Find("4ans").GetComponent<Image>().color = Color.white;
             Camera.main.GetComponent<fekringroom>().sort4 = gameObject.name[1].ToString();
         }
-        // The "help" button checks the answer. w latches after a correct answer so the scene load
-        // is scheduled only once.
+        // The "help" button checks the answer. unsolved turns false after a correct answer so the
+        // scene load is scheduled only once.
         if (gameObject.name == "help")
         {
-            if (Camera.main.GetComponent<fekringroom>().sort1 == Camera.main.GetComponent<fekringroom>().sort1true && (Camera.main.GetComponent<fekringroom>().sort2) == Camera.main.GetComponent<fekringroom>().sort2true && (Camera.main.GetComponent<fekringroom>().sort3) == Camera.main.GetComponent<fekringroom>().sort3true && Camera.main.GetComponent<fekringroom>().sort4 == Camera.main.GetComponent<fekringroom>().sort4true && w)
+            if (Camera.main.GetComponent<fekringroom>().sort1 == Camera.main.GetComponent<fekringroom>().sort1true && (Camera.main.GetComponent<fekringroom>().sort2) == Camera.main.GetComponent<fekringroom>().sort2true && (Camera.main.GetComponent<fekringroom>().sort3) == Camera.main.GetComponent<fekringroom>().sort3true && Camera.main.GetComponent<fekringroom>().sort4 == Camera.main.GetComponent<fekringroom>().sort4true && unsolved)
             {
-                w = false;
+                unsolved = false;
                 GameObject.Find("question").GetComponent<Image>().sprite = Camera.main.GetComponent<fekringroom>().correct;
                 GameObject.Find("loading").GetComponent<Image>().color = Color.white;
                 Camera.main.GetComponent<fekringroom>().Invoke("loadscene", 3);
             }
             else
             {
-                if (w)
+                if (unsolved)
                 {
                     // A repeated wrong answer flashes the prompt yellow for 0.5 s, so the player
                     // sees the second attempt was registered.
@@ -59,22 +59,22 @@ public class thinkroombutons : MonoBehaviour {
                         GameObject.Find("question").GetComponent<Image>().color = Color.yellow;
                     }
                     GameObject.Find("question").GetComponent<Image>().sprite = Camera.main.GetComponent<fekringroom>().wrong;
-                    Invoke("x", 3);
-                    Invoke("y", 0.5f);
+                    Invoke("showmain", 3);
+                    Invoke("endflash", 0.5f);
                 }
             }
         }
     }
-    void x()
+    void showmain()
     {
-        // x restores the main prompt only when no further x or y is pending, so quick retries keep
-        // showing "wrong" until the last timer fires.
+        // showmain restores the main prompt only when no further showmain or endflash is pending,
+        // so quick retries keep showing "wrong" until the last timer fires.
         if (!IsInvoking())
         {
             GameObject.Find("question").GetComponent<Image>().sprite = Camera.main.GetComponent<fekringroom>().maindialog;
         }
     }
-    void y()
+    void endflash()
     {
         if(GameObject.Find("question").GetComponent<Image>().color == Color.yellow)
         {

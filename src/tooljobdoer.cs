@@ -19,7 +19,7 @@ public class tooljobdoer : MonoBehaviour {
     public int onwrong;
     private string toolname;
     private GameObject player;
-    private bool x;
+    private bool clicked;
     private void Start()
     {
         dor = gameObject.GetComponent<doer>();
@@ -38,9 +38,9 @@ public class tooljobdoer : MonoBehaviour {
     {
         if (Input.GetMouseButtonDown(0))
         {
-            x = false;
+            clicked = false;
         }
-        if (!player.GetComponent<moving>().IsWalk && (x) && (!player.GetComponent<moving>().stop) && ((GameObject.Find("dialogbox").GetComponent<dialogs>().ishide)))
+        if (!player.GetComponent<moving>().IsWalk && (clicked) && (!player.GetComponent<moving>().stop) && ((GameObject.Find("dialogbox").GetComponent<dialogs>().ishide)))
         {
             // When doer is off, any item gives the onwrong dialog; -1 means no dialog.
             if ((!doer) && toolname != string.Empty)
@@ -111,11 +111,11 @@ public class tooljobdoer : MonoBehaviour {
                     // player position.
                     if (isremovetool)
                     {
-                        foreach (GameObject gm in (tm.GetComponent<toolsmanager>().toolsplaces))
+                        foreach (GameObject toolplace in (tm.GetComponent<toolsmanager>().toolsplaces))
                         {
-                            if (gm.GetComponent<SpriteRenderer>().sprite.name == toolname)
+                            if (toolplace.GetComponent<SpriteRenderer>().sprite.name == toolname)
                             {
-                                gm.GetComponent<SpriteRenderer>().sprite = tm.GetComponent<toolsmanager>().blank;
+                                toolplace.GetComponent<SpriteRenderer>().sprite = tm.GetComponent<toolsmanager>().blank;
                             }
                         }
                         tm.GetComponent<toolsmanager>().save(false);
@@ -135,7 +135,7 @@ public class tooljobdoer : MonoBehaviour {
     }
     void Onmouse()
     {
-        x = true;
+        clicked = true;
         // The item is captured when the click is confirmed, not when it is first pressed.
         toolname = PlayerPrefs.GetString("itemusing");
     }

@@ -78,9 +78,9 @@ public class toolsmanager : MonoBehaviour
         GameObject.Find("player").GetComponent<moving>().Target = (GameObject.Find("player").transform.position.x);
         }
     }
-    public void save(bool x)
+    public void save(bool savexpose)
     {
-        if (x)
+        if (savexpose)
         {
             if (GameObject.Find("player"))//time save player pos
             {
