@@ -14,7 +14,7 @@ public class crosers : MonoBehaviour {
 		if (GameObject.Find ("dialogbox").GetComponent<dialogs> ().ishide == true && PlayerPrefs.GetString ("itemusing") == string.Empty) {
 			// The +10 on z pulls the point off the camera plane so the effect is drawn in front of
 			// the camera.
-			GameObject effect = Instantiate (croser [i], Camera.main.ScreenToWorldPoint (Input.mousePosition) + new Vector3 (0, 0, 10), Quaternion.identity) as GameObject;
+			GameObject effect = Instantiate (croser [i], Camera.main.ScreenToWorldPoint (Input.mousePosition) + new Vector3 (0, 0, 10), Quaternion.identity);
 			Destroy (effect, effect.GetComponent<Animation> ().clip.averageDuration);
 		} else 
 		if (GameObject.Find ("dialogbox").GetComponent<dialogs> ().ishide == true && PlayerPrefs.GetString ("itemusing") != string.Empty) 
@@ -23,7 +23,7 @@ public class crosers : MonoBehaviour {
 			// nothing spawns and "itemusing" stays set.
 			for (int i2=0; i2 < gameObject.GetComponent<toolsmanager>().toolsprites.Length; i2++) {
 				if (gameObject.GetComponent<toolsmanager>().toolsprites [i2].name == PlayerPrefs.GetString ("itemusing")) {
-					GameObject effect = Instantiate (croser [5], Camera.main.ScreenToWorldPoint (Input.mousePosition) + new Vector3 (0, 0, 10), Quaternion.identity) as GameObject;
+					GameObject effect = Instantiate (croser [5], Camera.main.ScreenToWorldPoint (Input.mousePosition) + new Vector3 (0, 0, 10), Quaternion.identity);
 					effect.GetComponent<SpriteRenderer> ().sprite = gameObject.GetComponent<toolsmanager>().toolsprites [i2];
 					// The held item is cleared a few frames later, not at once, so other click
 					// handlers this frame still see it.

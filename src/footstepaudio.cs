@@ -20,7 +20,7 @@ public class footstepaudio : MonoBehaviour
 	{
 		// Starts the loop while the player walks and stops it when walking ends, so the clip plays
 		// only during movement.
-		if ((bool)GameObject.Find("player"))
+		if (GameObject.Find("player"))
 		{
 			if (GameObject.Find("player").GetComponent<moving>().IsWalk && !base.gameObject.GetComponent<AudioSource>().isPlaying)
 			{

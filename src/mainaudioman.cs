@@ -16,15 +16,15 @@ public class mainaudioman : MonoBehaviour
 		{
 			Object.Destroy(base.gameObject, 0f);
 		}
-		if ((bool)Camera.main.GetComponent<sceneaudios>())
+		if (Camera.main.GetComponent<sceneaudios>())
 		{
-			if ((bool)base.gameObject.GetComponent<AudioSource>().clip)
+			if (base.gameObject.GetComponent<AudioSource>().clip)
 			{
 				lastclip = base.gameObject.GetComponent<AudioSource>().clip.name;
 			}
 			base.gameObject.GetComponent<AudioSource>().clip = Camera.main.GetComponent<sceneaudios>().main;
 		}
-		if ((bool)base.gameObject.GetComponent<AudioSource>().clip && lastclip != base.gameObject.GetComponent<AudioSource>().clip.name)
+		if (base.gameObject.GetComponent<AudioSource>().clip && lastclip != base.gameObject.GetComponent<AudioSource>().clip.name)
 		{
 			base.gameObject.GetComponent<AudioSource>().Play();
 		}

@@ -83,7 +83,7 @@ public class moving : MonoBehaviour
 			}
 			// Clicks in the top tenth of the screen are ignored. Example: with height 1080, y must
 			// be under 972.
-			if (Input.GetMouseButtonDown(0) && Input.mousePosition.y < (float)(Screen.height / 10 * 9))
+			if (Input.GetMouseButtonDown(0) && Input.mousePosition.y < Screen.height / 10 * 9)
 			{
 				Target = Camera.main.ScreenToWorldPoint(Input.mousePosition).x;
 			}
@@ -120,7 +120,7 @@ public class moving : MonoBehaviour
 			}
 		}
 		// While a dialog shows, the talk flag follows the dialog's "me" flag.
-		if ((bool)base.gameObject.GetComponent<Animator>() && !GameObject.Find("dialogbox").GetComponent<dialogs>().ishide)
+		if (base.gameObject.GetComponent<Animator>() && !GameObject.Find("dialogbox").GetComponent<dialogs>().ishide)
 		{
 			base.gameObject.GetComponent<Animator>().SetBool("talk", GameObject.Find("dialogbox").GetComponent<dialogs>().me);
 		}
@@ -154,11 +154,11 @@ public class moving : MonoBehaviour
 		{
 			lasttarget = Target;
 		}
-		if ((Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height / 2, 0f)).x > leftB && lasttarget - base.gameObject.transform.position.x < 0f && base.gameObject.transform.position.x < Camera.main.transform.position.x) || (Camera.main.WorldToScreenPoint(base.gameObject.transform.position).x < (float)(Screen.width / 5) && Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height / 2, 0f)).x > leftB))
+		if ((Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height / 2, 0f)).x > leftB && lasttarget - base.gameObject.transform.position.x < 0f && base.gameObject.transform.position.x < Camera.main.transform.position.x) || (Camera.main.WorldToScreenPoint(base.gameObject.transform.position).x < Screen.width / 5 && Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height / 2, 0f)).x > leftB))
 		{
 			Camera.main.transform.Translate((new Vector3(base.gameObject.transform.position.x, Camera.main.transform.position.y, -10f) - Camera.main.transform.position) * 0.01f * camspeed);
 		}
-		if ((Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0f)).x < rightB && lasttarget - base.gameObject.transform.position.x > 0f && base.gameObject.transform.position.x > Camera.main.transform.position.x) || (Camera.main.WorldToScreenPoint(base.gameObject.transform.position).x > (float)(Screen.width / 5 * 4) && Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0f)).x < rightB))
+		if ((Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0f)).x < rightB && lasttarget - base.gameObject.transform.position.x > 0f && base.gameObject.transform.position.x > Camera.main.transform.position.x) || (Camera.main.WorldToScreenPoint(base.gameObject.transform.position).x > Screen.width / 5 * 4 && Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height / 2, 0f)).x < rightB))
 		{
 			Camera.main.transform.Translate((new Vector3(base.gameObject.transform.position.x, Camera.main.transform.position.y, -10f) - Camera.main.transform.position) * 0.01f * camspeed);
 		}

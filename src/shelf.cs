@@ -19,8 +19,7 @@ public class shelf : MonoBehaviour
 		hide[3] = GameObject.Find("option");
 		hide[4] = GameObject.Find("save");
 		hide[5] = GameObject.Find("dialogbox");
-		GameObject[] array = hide;
-		foreach (GameObject tobehidden in array)
+		foreach (GameObject tobehidden in hide)
 		{
 			tobehidden.SetActive(value: false);
 		}
@@ -43,8 +42,7 @@ public class shelf : MonoBehaviour
 		// Color takes 0..1 values, so 255 comes out as opaque white.
 		GameObject.Find("loading").GetComponent<Image>().color = new Color(255f, 255f, 255f, 255f);
 		Handheld.PlayFullScreenMovie("deadman1.MP4", Color.black, FullScreenMovieControlMode.Hidden);
-		GameObject[] array = hide;
-		foreach (GameObject tobehidden in array)
+		foreach (GameObject tobehidden in hide)
 		{
 			// Reactivated before loading so that the persistent UI exists in the next scene.
 			tobehidden.SetActive(value: true);

@@ -96,7 +96,7 @@ public class speaker : MonoBehaviour
 
 	private void Update()
 	{
-		if (GameObject.Find("dialogbox").GetComponent<dialogs>().ishide && (bool)base.gameObject.GetComponent<Animator>())
+		if (GameObject.Find("dialogbox").GetComponent<dialogs>().ishide && base.gameObject.GetComponent<Animator>())
 		{
 			base.gameObject.GetComponent<Animator>().SetBool("talk", value: false);
 		}
@@ -238,11 +238,11 @@ public class speaker : MonoBehaviour
 		}
 		// Reference comparison: animates talking only when the shown dialog is one of this
 		// speaker's arrays, following the dialog's "you" flag.
-		if ((bool)base.gameObject.GetComponent<Animator>() && !GameObject.Find("dialogbox").GetComponent<dialogs>().ishide && (GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog1 || GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog2 || GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog3 || GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog4 || GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog5))
+		if (base.gameObject.GetComponent<Animator>() && !GameObject.Find("dialogbox").GetComponent<dialogs>().ishide && (GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog1 || GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog2 || GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog3 || GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog4 || GameObject.Find("dialogbox").GetComponent<dialogs>().dialog1 == dialog5))
 		{
 			base.gameObject.GetComponent<Animator>().SetBool("talk", dialogbox.GetComponent<dialogs>().you);
 		}
-		if (GameObject.Find("dialogbox").GetComponent<dialogs>().ishide && (bool)base.gameObject.GetComponent<Animator>())
+		if (GameObject.Find("dialogbox").GetComponent<dialogs>().ishide && base.gameObject.GetComponent<Animator>())
 		{
 			base.gameObject.GetComponent<Animator>().SetBool("talk", value: false);
 		}
