@@ -40,8 +40,7 @@ public class toolsmanager : MonoBehaviour
     }
     private void OnLevelWasLoaded()
     {
-        Scene scene = SceneManager.GetActiveScene();
-        if (scene.name == "theend")
+        if (SceneManager.GetActiveScene().name == "theend")
         {
             Destroy(canvas, 0);
             Destroy(eventsystem, 0);
